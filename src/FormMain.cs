@@ -841,8 +841,8 @@ namespace ClipList
             this.trackBarList.Minimum = clipText.Count == 0 ? 0 : 1;
             this.trackBarList.Maximum = clipText.Count;
             canCheck = true;
-            this.textBoxClipText.Text = clipText.Count == 0 ? "" : clipText[clipText.Count - 1];
             trackBarList.Value = clipText.Count;
+            this.textBoxClipText.Text = clipText.Count == 0 ? "" : clipText[clipText.Count - 1];
         }
 
         /// <summary>
@@ -901,7 +901,7 @@ namespace ClipList
         /// <param name="isFromOut">是否来自外部</param>
         private void insertText(int index, string text, bool isFromOut)
         {
-            if (text != "")
+            if (text != "" || (!isFromOut && clipText.Count > 0))
             {
                 if (isFromOut && text == textBoxClipText.Text) return;
 
@@ -963,8 +963,14 @@ namespace ClipList
                 clipText[index] = text;
 
                 canCheck = false;
-                Clipboard.SetText(text);
-                canCheck = true;
+                try
+                {
+                    Clipboard.SetText(text);
+                }
+                finally
+                {
+                    canCheck = true;
+                }
             }
         }
 
@@ -1158,7 +1164,7 @@ namespace ClipList
         /// <param name="e"></param>
         private void toolStripMenuItemExit_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            Close();
         }
 
         /// <summary>
