@@ -771,17 +771,17 @@ namespace ClipList
                     case 776:
                         if (Properties.Settings.Default.isWatching)
                         {
-                            if (Properties.Settings.Default.isShowBallonNotify)
+                            if (Properties.Settings.Default.isShowBallonNotify && Clipboard.GetText() != "")
                             {
                                 notifyIconMain.ShowBalloonTip(5000, Application.ProductName, Clipboard.GetText(), ToolTipIcon.Info);
                             }
                             if (canCheck)
                             {
                                 insertText(trackBarList.Value, Clipboard.GetText(), true);
-                                // 这一句把WM_DRAWCLIPBOARD消息发给clipboard viewer chain中的下一个窗口
-                                SendMessage(nextClipboardViewer, m.Msg, m.WParam, m.LParam);
                             }
                         }
+                        // 这一句把WM_DRAWCLIPBOARD消息发给clipboard viewer chain中的下一个窗口
+                        SendMessage(nextClipboardViewer, m.Msg, m.WParam, m.LParam);
                         break;
                     case 0x030D:
                         // 如果m.WParam的值和nextClipboardViewer一致，需要对指向手柄的值进行更新
@@ -820,9 +820,10 @@ namespace ClipList
                         RegKey(this.Handle, RIGHT, MOD_CONTROL, RIGHT);
                         break;
                     case 2://WM_DESTROY
-                        // 在应用程序关闭时，系统自动运行此程序并销毁热健  
+                        // 在应用程序关闭时，系统自动运行此程序并销毁热健，并退出clipboard viewer chain
                         UnRegKey(this.Handle, LEFT);
                         UnRegKey(this.Handle, RIGHT);
+                        ChangeClipboardChain(this.Handle, nextClipboardViewer);
                         break;
                 }
             }
@@ -1240,7 +1241,7 @@ namespace ClipList
                 mergeText.Append(s);
             }
             toolStripMenuItemClear_Click(null, null);
-            textBoxClipText.Text = mergeText.ToString();
+            insertText(0, mergeText.ToString(), false);
         }
 
         /// <summary>
@@ -1255,13 +1256,14 @@ namespace ClipList
                 try
                 {
                     FileStream fileStreamOut = new FileStream(saveFileDialogExport.FileName, System.IO.FileMode.Create);
-                    BinaryWriter writer = new BinaryWriter(fileStreamOut, Encoding.UTF8);
-                    writer.Write(clipText.Count);
-                    foreach (string s in clipText)
+                    using (BinaryWriter writer = new BinaryWriter(fileStreamOut, Encoding.UTF8))
                     {
-                        writer.Write(s ?? "");
+                        writer.Write(clipText.Count);
+                        foreach (string s in clipText)
+                        {
+                            writer.Write(s ?? "");
+                        }
                     }
-                    writer.Close();
 
                     MessageBox.Show("共导出" + clipText.Count.ToString() + "组", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -1284,14 +1286,15 @@ namespace ClipList
                 try
                 {
                     FileStream fileStreamIn = new FileStream(openFileDialogImport.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                    BinaryReader reader = new BinaryReader(fileStreamIn, Encoding.UTF8);
-                    int count = reader.ReadInt32();
                     List<string> importText = new List<string>();
-                    for (int i = 0; i < count; i++)
+                    using (BinaryReader reader = new BinaryReader(fileStreamIn, Encoding.UTF8))
                     {
-                        importText.Add(reader.ReadString());
+                        int count = reader.ReadInt32();
+                        for (int i = 0; i < count; i++)
+                        {
+                            importText.Add(reader.ReadString());
+                        }
                     }
-                    reader.Close();
                     clipText = importText;
 
                     reloadClipText();

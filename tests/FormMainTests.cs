@@ -150,6 +150,13 @@ namespace ClipList.Tests
 
             send(form, WM_CHANGECBCHAIN, 0, 1234);
             Assert.Equal((IntPtr)1234, get<IntPtr>(form, "nextClipboardViewer"));
+
+            // 序号框能容下第 100 条以后的
+            click(form, "toolStripMenuItemWatching");
+            click(form, "toolStripMenuItemBallonNotify");
+            for (int i = 0; i < 100; i++) copy(form, "x" + i);
+            Assert.Equal(103, list(form).Count);
+            Assert.Equal(102, get<NumericUpDown>(form, "numericUpDownListIndex").Value);
         }
 
         [Fact]
@@ -226,6 +233,13 @@ namespace ClipList.Tests
 
             click(form, "toolStripMenuItemMerge");
             Assert.Equal(new[] { "bc" }, list(form));
+
+            // 同步编辑关着时，合并的那一条也留在列表中
+            copy(form, "d");
+            click(form, "toolStripMenuItemSynchronization");
+            click(form, "toolStripMenuItemMerge");
+            Assert.Equal(new[] { "bcd" }, list(form));
+            Assert.Equal("bcd", shown(form));
 
             click(form, "toolStripMenuItemClear");
             Assert.Empty(list(form));
