@@ -802,7 +802,7 @@ namespace ClipList
             {
                 switch (m.Msg)
                 {
-                    case 0x0312:    // WM_HOTKEY  
+                    case WM_HOTKEY:
                         // 按快捷键
                         switch (m.WParam.ToInt32())
                         {
@@ -814,12 +814,12 @@ namespace ClipList
                                 break;
                         }
                         break;
-                    case 1://WM_CREATE  
+                    case WM_CREATE:
                         // 在应用程序创建时，获取到其句柄，然后快捷注监
                         RegKey(this.Handle, LEFT, MOD_CONTROL, LEFT);
                         RegKey(this.Handle, RIGHT, MOD_CONTROL, RIGHT);
                         break;
-                    case 2://WM_DESTROY
+                    case WM_DESTROY:
                         // 在应用程序关闭时，系统自动运行此程序并销毁热健，并退出clipboard viewer chain
                         UnRegKey(this.Handle, LEFT);
                         UnRegKey(this.Handle, RIGHT);
