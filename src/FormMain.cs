@@ -144,7 +144,7 @@ namespace ClipList
             this.toolStripMenuItemSuchSofts = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemFenlelio = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripClipboard = new System.Windows.Forms.ToolStrip();
-            this.toolStripButtonFirtst = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonFirst = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonBefore = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonInsert = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
@@ -456,7 +456,7 @@ namespace ClipList
             this.toolStripClipboard.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStripClipboard.ImageScalingSize = new System.Drawing.Size(32, 32);
             this.toolStripClipboard.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripButtonFirtst,
+            this.toolStripButtonFirst,
             this.toolStripButtonBefore,
             this.toolStripButtonInsert,
             this.toolStripButtonDelete,
@@ -466,13 +466,13 @@ namespace ClipList
             this.toolStripClipboard.Name = "toolStripClipboard";
             this.toolStripClipboard.Stretch = true;
             // 
-            // toolStripButtonFirtst
+            // toolStripButtonFirst
             // 
-            this.toolStripButtonFirtst.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonFirtst.Image = global::ClipList.Properties.Resources.First32;
-            resources.ApplyResources(this.toolStripButtonFirtst, "toolStripButtonFirtst");
-            this.toolStripButtonFirtst.Name = "toolStripButtonFirtst";
-            this.toolStripButtonFirtst.Click += new System.EventHandler(this.toolStripMenuItemFirst_Click);
+            this.toolStripButtonFirst.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonFirst.Image = global::ClipList.Properties.Resources.First32;
+            resources.ApplyResources(this.toolStripButtonFirst, "toolStripButtonFirst");
+            this.toolStripButtonFirst.Name = "toolStripButtonFirst";
+            this.toolStripButtonFirst.Click += new System.EventHandler(this.toolStripMenuItemFirst_Click);
             // 
             // toolStripButtonBefore
             // 
@@ -693,7 +693,7 @@ namespace ClipList
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemSuchSofts;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFenlelio;
         private System.Windows.Forms.ToolStrip toolStripClipboard;
-        private System.Windows.Forms.ToolStripButton toolStripButtonFirtst;
+        private System.Windows.Forms.ToolStripButton toolStripButtonFirst;
         private System.Windows.Forms.ToolStripButton toolStripButtonBefore;
         private System.Windows.Forms.ToolStripButton toolStripButtonInsert;
         private System.Windows.Forms.ToolStripButton toolStripButtonDelete;

@@ -163,7 +163,7 @@ namespace ClipList.Tests
         public void BrowsingMovesAndStopsAtBothEnds()
         {
             FormMain form = openWith("a", "b", "c");
-            click(form, "toolStripButtonFirtst");
+            click(form, "toolStripButtonFirst");
             Assert.Equal("a", shown(form));
             click(form, "toolStripMenuItemBefore");
             Assert.Equal(1, index(form));
